@@ -34,7 +34,7 @@ namespace form {
                         g.DrawImage(imgEvent[0], (float) x, (float) (y + 20), 0, 132, 180, 0x15);
                     }
                     g.DrawImage(imgEvent[0], (float) (x + 0x18), (float) (y + ((EventTime / 10) % 2)), 0x7c, 80, 0x22, 0x2b);
-                    if (((EventTime / PINCH_SACLE_PADDING) % 2) == 0) {
+                    if (((EventTime / 40) % 2) == 0) {
                         g.DrawImage(imgEvent[0], (float) (x + 0x9b), (float) (y + 3), 180, 70, 0x10, 0x19);
                     }
                     else {
@@ -43,11 +43,11 @@ namespace form {
                     g.DrawImage(imgEvent[0], (float) (x + 0x92), (float) (y + 20), 180, 0, 0x20, 0x30);
                     DrawYorokobi(g, x + 3, y + 0x2e, 7, 0, KeyAnimeT);
                     DrawYorokobi(g, (x + 3) + 20, (y + 0x2e) - 1, 5, 0, KeyAnimeT);
-                    DrawYorokobi(g, (x + 3) + PINCH_SACLE_PADDING, (y + 0x2e) - 2, 3, 0, KeyAnimeT);
+                    DrawYorokobi(g, (x + 3) + 40, (y + 0x2e) - 2, 3, 0, KeyAnimeT);
                     DrawYorokobi(g, (x + 3) + 60, (y + 0x2e) - 3, 1, 0, KeyAnimeT);
                     DrawYorokobi(g, (x + 180) - 20, y + 0x2e, 0, 0, KeyAnimeT);
                     DrawYorokobi(g, ((x + 180) - 20) - 20, (y + 0x2e) - 1, 2, 0, KeyAnimeT);
-                    DrawYorokobi(g, ((x + 180) - 20) - PINCH_SACLE_PADDING, (y + 0x2e) - 2, 4, 0, KeyAnimeT);
+                    DrawYorokobi(g, ((x + 180) - 20) - 40, (y + 0x2e) - 2, 4, 0, KeyAnimeT);
                     DrawYorokobi(g, ((x + 180) - 20) - 60, (y + 0x2e) - 3, 6, 0, KeyAnimeT);
                     j = 0;
                     while (j < 3) {
