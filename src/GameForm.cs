@@ -51,32 +51,32 @@ namespace form {
                     DrawYorokobi(g, ((x + 180) - 20) - 60, (y + 0x2e) - 3, 6, 0, KeyAnimeT);
                     j = 0;
                     while (j < 3) {
-                        int num3 = 0;
+                        int sunk = 0;
                         if (EventGraphAnime[j] >= 0) {
                             // The anime counter becomes a table index at 30%: frame 10 gives index
                             // 3, frame 20 gives index 6. Past the end of the table the last entry
                             // is held, and a negative counter means the first entry.
                             if (TEv[0].Length > ((EventGraphAnime[j] * 30) / 100)) {
-                                num3 = TEv[0][(EventGraphAnime[j] * 30) / 100];
+                                sunk = TEv[0][(EventGraphAnime[j] * 30) / 100];
                             }
                             else {
-                                num3 = TEv[0][TEv[0].Length - 1];
+                                sunk = TEv[0][TEv[0].Length - 1];
                             }
                         }
                         else {
-                            num3 = TEv[0][0];
+                            sunk = TEv[0][0];
                         }
                         if (j == 0) {
-                            // num3 moves the sprite down and shortens the source height by the
+                            // sunk moves the sprite down and shortens the source height by the
                             // same amount, so the bottom edge stays fixed while the figure rises
                             // out of the ground.
-                            g.DrawImage(imgEvent[0], (float) (x + 20), (float) ((y + 30) - 1) + num3, 0, 80, 0x29, 0x34 - num3);
+                            g.DrawImage(imgEvent[0], (float) (x + 20), (float) ((y + 30) - 1) + sunk, 0, 80, 0x29, 0x34 - sunk);
                         }
                         if (j == 1) {
-                            g.DrawImage(imgEvent[0], (float) (x + 0x44), (float) ((y + 30) - 1) + num3, 0x29, 80, 0x2a, 0x34 - num3);
+                            g.DrawImage(imgEvent[0], (float) (x + 0x44), (float) ((y + 30) - 1) + sunk, 0x29, 80, 0x2a, 0x34 - sunk);
                         }
                         if (j == 2) {
-                            g.DrawImage(imgEvent[0], (float) (x + 0x76), (float) ((y + 30) - 1) + num3, 0x53, 80, 0x29, 0x34 - num3);
+                            g.DrawImage(imgEvent[0], (float) (x + 0x76), (float) ((y + 30) - 1) + sunk, 0x53, 80, 0x29, 0x34 - sunk);
                         }
                         // The counters advance on every draw, so the rise animation is paced by
                         // how often DrawEvent is called.
@@ -104,26 +104,26 @@ namespace form {
             else if (TGraph == 1) {
                 j = 0;
                 while (j < 3) {
-                    int num4 = 0;
+                    int sunk = 0;
                     if (EventGraphAnime[j] >= 0) {
                         if (TEv[0].Length > ((EventGraphAnime[j] * 30) / 100)) {
-                            num4 = TEv[0][(EventGraphAnime[j] * 30) / 100];
+                            sunk = TEv[0][(EventGraphAnime[j] * 30) / 100];
                         }
                         else {
-                            num4 = TEv[0][TEv[0].Length - 1];
+                            sunk = TEv[0][TEv[0].Length - 1];
                         }
                     }
                     else {
-                        num4 = TEv[0][0];
+                        sunk = TEv[0][0];
                     }
                     if (j == 0) {
-                        g.DrawImage(imgEvent[0], (float) (x + 0x1c), (float) ((y + 0x1f) + num4), 0, 80, 0x18, 0x30 - num4);
+                        g.DrawImage(imgEvent[0], (float) (x + 0x1c), (float) ((y + 0x1f) + sunk), 0, 80, 0x18, 0x30 - sunk);
                     }
                     if (j == 1) {
-                        g.DrawImage(imgEvent[0], (float) ((x + 90) - 0x17), (float) ((y + 0x1f) + num4), 0x18, 80, 0x2f, 0x30 - num4);
+                        g.DrawImage(imgEvent[0], (float) ((x + 90) - 0x17), (float) ((y + 0x1f) + sunk), 0x18, 80, 0x2f, 0x30 - sunk);
                     }
                     if (j == 2) {
-                        g.DrawImage(imgEvent[0], (float) (x + 0x80), (float) ((y + 0x1f) + num4), 0x47, 80, 0x1a, 0x30 - num4);
+                        g.DrawImage(imgEvent[0], (float) (x + 0x80), (float) ((y + 0x1f) + sunk), 0x47, 80, 0x1a, 0x30 - sunk);
                     }
                     EventGraphAnime[j]++;
                     j++;
