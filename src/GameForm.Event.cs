@@ -51,9 +51,9 @@ namespace form {
             return index;
         }
 
-        // A speech bubble, its cell at column a and row b, with an icon inside.
-        public static void DrawFukidashi(Graphics g, int x, int y, int icon, int a, int b) {
-            g.DrawImage(imgFukidashi, (float) x, (float) y, a * 0x20, b * 0x20, 0x20, 0x20);
+        // A speech bubble, its cell at column and row, with an icon inside.
+        public static void DrawFukidashi(Graphics g, int x, int y, int icon, int column, int row) {
+            g.DrawImage(imgFukidashi, (float) x, (float) y, column * 0x20, row * 0x20, 0x20, 0x20);
             g.DrawImage(imgIcon, (float) (x + 8), (float) (y + 8), (icon % 0x10) * 0x10, (icon / 0x10) * 0x10, 0x10, 0x10);
         }
 
